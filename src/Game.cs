@@ -24,8 +24,8 @@ namespace Quest
             passageMap = new Dictionary<string, Passage>();
             // Inventory holds item ids, matching the "inventory" location value that Move uses.
             inventory = new List<string>();
-            // Print replaces the contents of this list, so it holds the text of the last print
-            // that ran.
+            // Print appends to this list, so it holds the text of every print since it was last
+            // cleared.
             output = new List<string>();
             gameOver = false;
         }

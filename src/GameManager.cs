@@ -187,9 +187,10 @@ namespace Quest
 		/// <returns>Game object/</returns>
         public Game Parse(StreamReader streamReader)
         {
-            // Each parse starts with a fresh buffer; the other state fields are reset at the end
-            // of a parse that succeeds.
+            // Each parse starts with a fresh buffer and no open text, even after a parse that
+            // failed; the other state fields are reset at the end of a parse that succeeds.
             tempString = new StringBuilder();
+            parsingString = false;
             Dictionary<string, KeywordEvent> keywordMap = new Dictionary<string, KeywordEvent>();
             keywordMap.Add("about", new KeywordEvent(OnAbout));
             keywordMap.Add("init", new KeywordEvent(OnInit));

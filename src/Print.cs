@@ -25,9 +25,7 @@ namespace Quest
 		/// </summary>
         public override void Run()
         {
-            // Output is replaced, not appended, so when two prints run in one action only the last
-            // one's text remains.
-            output.Clear();
+            // Output is appended to, so every print that runs in one action adds its text in turn.
             foreach (string s in strings)
             {
                 output.Add(s);

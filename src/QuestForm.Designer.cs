@@ -1,0 +1,179 @@
+namespace Quest
+{
+    partial class QuestForm
+    {
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Create and lay out the controls of the window.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.menuStrip = new System.Windows.Forms.MenuStrip();
+            this.fileMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.openMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.exitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
+            this.roomLabel = new System.Windows.Forms.Label();
+            this.scoreLabel = new System.Windows.Forms.Label();
+            this.outputTextBox = new System.Windows.Forms.TextBox();
+            this.itemsLabel = new System.Windows.Forms.Label();
+            this.itemsListBox = new System.Windows.Forms.ListBox();
+            this.passagesLabel = new System.Windows.Forms.Label();
+            this.passagesListBox = new System.Windows.Forms.ListBox();
+            this.inventoryLabel = new System.Windows.Forms.Label();
+            this.inventoryListBox = new System.Windows.Forms.ListBox();
+            this.menuStrip.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // menuStrip
+            // 
+            this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.fileMenu});
+            this.menuStrip.Location = new System.Drawing.Point(0, 0);
+            this.menuStrip.Name = "menuStrip";
+            this.menuStrip.Size = new System.Drawing.Size(640, 24);
+            this.menuStrip.TabIndex = 0;
+            // 
+            // fileMenu
+            // 
+            this.fileMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.openMenuItem,
+            this.exitMenuItem});
+            this.fileMenu.Name = "fileMenu";
+            this.fileMenu.Text = "&File";
+            // 
+            // openMenuItem
+            // 
+            this.openMenuItem.Name = "openMenuItem";
+            this.openMenuItem.Text = "&Open game...";
+            this.openMenuItem.Click += new System.EventHandler(this.openMenuItem_Click);
+            // 
+            // exitMenuItem
+            // 
+            this.exitMenuItem.Name = "exitMenuItem";
+            this.exitMenuItem.Text = "E&xit";
+            this.exitMenuItem.Click += new System.EventHandler(this.exitMenuItem_Click);
+            // 
+            // openFileDialog
+            // 
+            this.openFileDialog.Filter = "Game files (*.txt)|*.txt|All files (*.*)|*.*";
+            this.openFileDialog.Title = "Open game";
+            // 
+            // roomLabel
+            // 
+            this.roomLabel.Font = new System.Drawing.Font(System.Drawing.SystemFonts.DefaultFont, System.Drawing.FontStyle.Bold);
+            this.roomLabel.Location = new System.Drawing.Point(12, 32);
+            this.roomLabel.Name = "roomLabel";
+            this.roomLabel.Size = new System.Drawing.Size(400, 20);
+            this.roomLabel.TabIndex = 1;
+            // 
+            // scoreLabel
+            // 
+            this.scoreLabel.Location = new System.Drawing.Point(424, 32);
+            this.scoreLabel.Name = "scoreLabel";
+            this.scoreLabel.Size = new System.Drawing.Size(204, 20);
+            this.scoreLabel.TabIndex = 2;
+            // 
+            // outputTextBox
+            // 
+            this.outputTextBox.Location = new System.Drawing.Point(12, 56);
+            this.outputTextBox.Multiline = true;
+            this.outputTextBox.Name = "outputTextBox";
+            this.outputTextBox.ReadOnly = true;
+            this.outputTextBox.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+            this.outputTextBox.Size = new System.Drawing.Size(400, 300);
+            this.outputTextBox.TabIndex = 3;
+            // 
+            // itemsLabel
+            // 
+            this.itemsLabel.Location = new System.Drawing.Point(424, 56);
+            this.itemsLabel.Name = "itemsLabel";
+            this.itemsLabel.Size = new System.Drawing.Size(204, 16);
+            this.itemsLabel.TabIndex = 4;
+            this.itemsLabel.Text = "Items here:";
+            // 
+            // itemsListBox
+            // 
+            this.itemsListBox.DisplayMember = "Name";
+            this.itemsListBox.Location = new System.Drawing.Point(424, 74);
+            this.itemsListBox.Name = "itemsListBox";
+            this.itemsListBox.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
+            this.itemsListBox.Size = new System.Drawing.Size(204, 82);
+            this.itemsListBox.TabIndex = 5;
+            // 
+            // passagesLabel
+            // 
+            this.passagesLabel.Location = new System.Drawing.Point(424, 162);
+            this.passagesLabel.Name = "passagesLabel";
+            this.passagesLabel.Size = new System.Drawing.Size(204, 16);
+            this.passagesLabel.TabIndex = 6;
+            this.passagesLabel.Text = "Passages:";
+            // 
+            // passagesListBox
+            // 
+            this.passagesListBox.DisplayMember = "Name";
+            this.passagesListBox.Location = new System.Drawing.Point(424, 180);
+            this.passagesListBox.Name = "passagesListBox";
+            this.passagesListBox.Size = new System.Drawing.Size(204, 56);
+            this.passagesListBox.TabIndex = 7;
+            // 
+            // inventoryLabel
+            // 
+            this.inventoryLabel.Location = new System.Drawing.Point(424, 242);
+            this.inventoryLabel.Name = "inventoryLabel";
+            this.inventoryLabel.Size = new System.Drawing.Size(204, 16);
+            this.inventoryLabel.TabIndex = 8;
+            this.inventoryLabel.Text = "Inventory:";
+            // 
+            // inventoryListBox
+            // 
+            this.inventoryListBox.DisplayMember = "Name";
+            this.inventoryListBox.Location = new System.Drawing.Point(424, 260);
+            this.inventoryListBox.Name = "inventoryListBox";
+            this.inventoryListBox.SelectionMode = System.Windows.Forms.SelectionMode.MultiExtended;
+            this.inventoryListBox.Size = new System.Drawing.Size(204, 96);
+            this.inventoryListBox.TabIndex = 9;
+            // 
+            // QuestForm
+            // 
+            this.ClientSize = new System.Drawing.Size(640, 406);
+            this.Controls.Add(this.inventoryListBox);
+            this.Controls.Add(this.inventoryLabel);
+            this.Controls.Add(this.passagesListBox);
+            this.Controls.Add(this.passagesLabel);
+            this.Controls.Add(this.itemsListBox);
+            this.Controls.Add(this.itemsLabel);
+            this.Controls.Add(this.outputTextBox);
+            this.Controls.Add(this.scoreLabel);
+            this.Controls.Add(this.roomLabel);
+            this.Controls.Add(this.menuStrip);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.MainMenuStrip = this.menuStrip;
+            this.MaximizeBox = false;
+            this.Name = "QuestForm";
+            this.Text = "Quest";
+            this.menuStrip.ResumeLayout(false);
+            this.menuStrip.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+
+        private System.Windows.Forms.MenuStrip menuStrip;
+        private System.Windows.Forms.ToolStripMenuItem fileMenu;
+        private System.Windows.Forms.ToolStripMenuItem openMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem exitMenuItem;
+        private System.Windows.Forms.OpenFileDialog openFileDialog;
+        private System.Windows.Forms.Label roomLabel;
+        private System.Windows.Forms.Label scoreLabel;
+        private System.Windows.Forms.TextBox outputTextBox;
+        private System.Windows.Forms.Label itemsLabel;
+        private System.Windows.Forms.ListBox itemsListBox;
+        private System.Windows.Forms.Label passagesLabel;
+        private System.Windows.Forms.ListBox passagesListBox;
+        private System.Windows.Forms.Label inventoryLabel;
+        private System.Windows.Forms.ListBox inventoryListBox;
+    }
+}

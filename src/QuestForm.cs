@@ -1,0 +1,158 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+
+namespace Quest
+{
+    /// <summary>
+    /// Main window of the player: opens a game source file and shows the game.
+    /// </summary>
+    public partial class QuestForm : Form
+    {
+        /// <summary>
+        /// Create the main window with no game open.
+        /// </summary>
+        public QuestForm()
+        {
+            InitializeComponent();
+            this.gameManager = new GameManager();
+        }
+
+        /// <summary>
+        /// Open a game source file: show the text of its init blocks, then enter the player's room.
+        /// </summary>
+        /// <param name="fileName">Name of the game source file.</param>
+        public void OpenGame(string fileName)
+        {
+            Game newGame = ParseGame(fileName);
+            if (newGame == null)
+            {
+                return;
+            }
+            game = newGame;
+            EnterRoom();
+            ShowGame();
+        }
+
+        /// <summary>
+        /// Tell the player something in a message box.
+        /// </summary>
+        /// <param name="message">Text to show.</param>
+        protected virtual void ShowMessage(string message)
+        {
+            MessageBox.Show(this, message, Text);
+        }
+
+        /// <summary>
+        /// Parse a game source file, telling the player when it has an error or cannot be read.
+        /// </summary>
+        /// <param name="fileName">Name of the game source file.</param>
+        /// <returns>The parsed game, or null when it failed.</returns>
+        private Game ParseGame(string fileName)
+        {
+            try
+            {
+                return gameManager.Parse(new StreamReader(fileName));
+            }
+            catch (ParseException exception)
+            {
+                ShowMessage(exception.Message);
+            }
+            catch (IOException exception)
+            {
+                ShowMessage(exception.Message);
+            }
+            catch (UnauthorizedAccessException exception)
+            {
+                ShowMessage(exception.Message);
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Room that the player is in, or null when the location names no room.
+        /// </summary>
+        /// <returns>The current room.</returns>
+        private Room CurrentRoom()
+        {
+            Room room = null;
+            if (game.Location != null)
+            {
+                game.RoomMap.TryGetValue(game.Location, out room);
+            }
+            return room;
+        }
+
+        /// <summary>
+        /// Player enters the current room: its look block runs, and its text follows what is in the output.
+        /// </summary>
+        private void EnterRoom()
+        {
+            Room room = CurrentRoom();
+            if (room != null)
+            {
+                room.Look.Execute();
+            }
+        }
+
+        /// <summary>
+        /// Show the game's title, output, room, items, passages, inventory and score.
+        /// </summary>
+        private void ShowGame()
+        {
+            Room room = CurrentRoom();
+            List<string> none = new List<string>();
+            this.Text = game.Title;
+            outputTextBox.Text = String.Join(Environment.NewLine + Environment.NewLine, game.Output.ToArray());
+            roomLabel.Text = room == null ? "" : room.Name;
+            ShowList(itemsListBox, room == null ? none : room.Items, game.ItemMap);
+            ShowList(passagesListBox, room == null ? none : room.Passages, game.PassageMap);
+            ShowList(inventoryListBox, game.Inventory, game.ItemMap);
+            scoreLabel.Text = "Score: " + game.Score;
+        }
+
+        /// <summary>
+        /// Fill a list box with the items or passages of the given ids, in order.
+        /// </summary>
+        /// <param name="listBox">List box to fill.</param>
+        /// <param name="ids">Ids of the items or passages.</param>
+        /// <param name="map">Map of ids to items or passages.</param>
+        private void ShowList<T>(ListBox listBox, List<string> ids, Dictionary<string, T> map) where T : IComparable<T>
+        {
+            List<T> entries = new List<T>();
+            foreach (string id in ids)
+            {
+                entries.Add(map[id]);
+            }
+            entries.Sort();
+            listBox.Items.Clear();
+            foreach (T entry in entries)
+            {
+                listBox.Items.Add(entry);
+            }
+        }
+
+        /// <summary>
+        /// File > Open game: pick a game source file and open it.
+        /// </summary>
+        private void openMenuItem_Click(object sender, EventArgs e)
+        {
+            if (openFileDialog.ShowDialog(this) == DialogResult.OK)
+            {
+                OpenGame(openFileDialog.FileName);
+            }
+        }
+
+        /// <summary>
+        /// File > Exit: close the window.
+        /// </summary>
+        private void exitMenuItem_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private GameManager gameManager;
+        private Game game;
+    }
+}
