@@ -23,7 +23,16 @@ namespace Quest
             this.passagesListBox = new System.Windows.Forms.ListBox();
             this.inventoryLabel = new System.Windows.Forms.Label();
             this.inventoryListBox = new System.Windows.Forms.ListBox();
+            this.playPanel = new System.Windows.Forms.FlowLayoutPanel();
+            this.lookButton = new System.Windows.Forms.Button();
+            this.goButton = new System.Windows.Forms.Button();
+            this.lookAtButton = new System.Windows.Forms.Button();
+            this.takeButton = new System.Windows.Forms.Button();
+            this.useButton = new System.Windows.Forms.Button();
+            this.talkButton = new System.Windows.Forms.Button();
+            this.combineButton = new System.Windows.Forms.Button();
             this.menuStrip.SuspendLayout();
+            this.playPanel.SuspendLayout();
             this.SuspendLayout();
             // 
             // menuStrip
@@ -135,9 +144,82 @@ namespace Quest
             this.inventoryListBox.Size = new System.Drawing.Size(204, 96);
             this.inventoryListBox.TabIndex = 9;
             // 
+            // playPanel
+            // 
+            this.playPanel.Controls.AddRange(new System.Windows.Forms.Control[] {
+            this.lookButton,
+            this.goButton,
+            this.lookAtButton,
+            this.takeButton,
+            this.useButton,
+            this.talkButton,
+            this.combineButton});
+            this.playPanel.Enabled = false;
+            this.playPanel.Location = new System.Drawing.Point(9, 366);
+            this.playPanel.Name = "playPanel";
+            this.playPanel.Size = new System.Drawing.Size(622, 32);
+            this.playPanel.TabIndex = 10;
+            // 
+            // lookButton
+            // 
+            this.lookButton.Name = "lookButton";
+            this.lookButton.Size = new System.Drawing.Size(82, 26);
+            this.lookButton.TabIndex = 0;
+            this.lookButton.Text = "Look";
+            this.lookButton.Click += new System.EventHandler(this.lookButton_Click);
+            // 
+            // goButton
+            // 
+            this.goButton.Name = "goButton";
+            this.goButton.Size = new System.Drawing.Size(82, 26);
+            this.goButton.TabIndex = 1;
+            this.goButton.Text = "Go";
+            this.goButton.Click += new System.EventHandler(this.goButton_Click);
+            // 
+            // lookAtButton
+            // 
+            this.lookAtButton.Name = "lookAtButton";
+            this.lookAtButton.Size = new System.Drawing.Size(82, 26);
+            this.lookAtButton.TabIndex = 2;
+            this.lookAtButton.Text = "Look at";
+            this.lookAtButton.Click += new System.EventHandler(this.lookAtButton_Click);
+            // 
+            // takeButton
+            // 
+            this.takeButton.Name = "takeButton";
+            this.takeButton.Size = new System.Drawing.Size(82, 26);
+            this.takeButton.TabIndex = 3;
+            this.takeButton.Text = "Take";
+            this.takeButton.Click += new System.EventHandler(this.takeButton_Click);
+            // 
+            // useButton
+            // 
+            this.useButton.Name = "useButton";
+            this.useButton.Size = new System.Drawing.Size(82, 26);
+            this.useButton.TabIndex = 4;
+            this.useButton.Text = "Use";
+            this.useButton.Click += new System.EventHandler(this.useButton_Click);
+            // 
+            // talkButton
+            // 
+            this.talkButton.Name = "talkButton";
+            this.talkButton.Size = new System.Drawing.Size(82, 26);
+            this.talkButton.TabIndex = 5;
+            this.talkButton.Text = "Talk to";
+            this.talkButton.Click += new System.EventHandler(this.talkButton_Click);
+            // 
+            // combineButton
+            // 
+            this.combineButton.Name = "combineButton";
+            this.combineButton.Size = new System.Drawing.Size(82, 26);
+            this.combineButton.TabIndex = 6;
+            this.combineButton.Text = "Combine";
+            this.combineButton.Click += new System.EventHandler(this.combineButton_Click);
+            // 
             // QuestForm
             // 
             this.ClientSize = new System.Drawing.Size(640, 406);
+            this.Controls.Add(this.playPanel);
             this.Controls.Add(this.inventoryListBox);
             this.Controls.Add(this.inventoryLabel);
             this.Controls.Add(this.passagesListBox);
@@ -155,6 +237,7 @@ namespace Quest
             this.Text = "Quest";
             this.menuStrip.ResumeLayout(false);
             this.menuStrip.PerformLayout();
+            this.playPanel.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -175,5 +258,13 @@ namespace Quest
         private System.Windows.Forms.ListBox passagesListBox;
         private System.Windows.Forms.Label inventoryLabel;
         private System.Windows.Forms.ListBox inventoryListBox;
+        private System.Windows.Forms.FlowLayoutPanel playPanel;
+        private System.Windows.Forms.Button lookButton;
+        private System.Windows.Forms.Button goButton;
+        private System.Windows.Forms.Button lookAtButton;
+        private System.Windows.Forms.Button takeButton;
+        private System.Windows.Forms.Button useButton;
+        private System.Windows.Forms.Button talkButton;
+        private System.Windows.Forms.Button combineButton;
     }
 }

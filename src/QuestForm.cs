@@ -97,6 +97,59 @@ namespace Quest
         }
 
         /// <summary>
+        /// Run the block of a player's action and show its text; when it moved the player, the player enters the new room.
+        /// </summary>
+        /// <param name="block">Block of the action.</param>
+        private void Act(Block block)
+        {
+            string location = game.Location;
+            game.Output.Clear();
+            block.Execute();
+            if (game.Location != location)
+            {
+                EnterRoom();
+            }
+            ShowGame();
+            if (game.GameOver)
+            {
+                ShowMessage("The game is over. Final score: " + game.Score);
+            }
+        }
+
+        /// <summary>
+        /// Items selected in the room and in the inventory.
+        /// </summary>
+        /// <returns>The selected items.</returns>
+        private List<Item> SelectedItems()
+        {
+            List<Item> items = new List<Item>();
+            foreach (Item item in itemsListBox.SelectedItems)
+            {
+                items.Add(item);
+            }
+            foreach (Item item in inventoryListBox.SelectedItems)
+            {
+                items.Add(item);
+            }
+            return items;
+        }
+
+        /// <summary>
+        /// The one item selected in the room or in the inventory; the player is told to select one otherwise.
+        /// </summary>
+        /// <returns>The selected item, or null.</returns>
+        private Item SelectedItem()
+        {
+            List<Item> items = SelectedItems();
+            if (items.Count != 1)
+            {
+                ShowMessage("Select one item, in the room or in the inventory.");
+                return null;
+            }
+            return items[0];
+        }
+
+        /// <summary>
         /// Show the game's title, output, room, items, passages, inventory and score.
         /// </summary>
         private void ShowGame()
@@ -110,6 +163,7 @@ namespace Quest
             ShowList(passagesListBox, room == null ? none : room.Passages, game.PassageMap);
             ShowList(inventoryListBox, game.Inventory, game.ItemMap);
             scoreLabel.Text = "Score: " + game.Score;
+            playPanel.Enabled = !game.GameOver;
         }
 
         /// <summary>
@@ -142,6 +196,105 @@ namespace Quest
             {
                 OpenGame(openFileDialog.FileName);
             }
+        }
+
+        /// <summary>
+        /// Look: run the current room's look block again.
+        /// </summary>
+        private void lookButton_Click(object sender, EventArgs e)
+        {
+            Room room = CurrentRoom();
+            if (room != null)
+            {
+                Act(room.Look);
+            }
+        }
+
+        /// <summary>
+        /// Go: run the go block of the selected passage.
+        /// </summary>
+        private void goButton_Click(object sender, EventArgs e)
+        {
+            Passage passage = (Passage)passagesListBox.SelectedItem;
+            if (passage == null)
+            {
+                ShowMessage("Select a passage.");
+                return;
+            }
+            Act(passage.Go);
+        }
+
+        /// <summary>
+        /// Look at: run the look block of the selected item.
+        /// </summary>
+        private void lookAtButton_Click(object sender, EventArgs e)
+        {
+            Item item = SelectedItem();
+            if (item != null)
+            {
+                Act(item.Look);
+            }
+        }
+
+        /// <summary>
+        /// Take: run the take block of the selected item.
+        /// </summary>
+        private void takeButton_Click(object sender, EventArgs e)
+        {
+            Item item = SelectedItem();
+            if (item != null)
+            {
+                Act(item.Take);
+            }
+        }
+
+        /// <summary>
+        /// Use: run the use block of the selected item.
+        /// </summary>
+        private void useButton_Click(object sender, EventArgs e)
+        {
+            Item item = SelectedItem();
+            if (item != null)
+            {
+                Act(item.Use);
+            }
+        }
+
+        /// <summary>
+        /// Talk to: run the talk block of the selected item.
+        /// </summary>
+        private void talkButton_Click(object sender, EventArgs e)
+        {
+            Item item = SelectedItem();
+            if (item != null)
+            {
+                Act(item.Talk);
+            }
+        }
+
+        /// <summary>
+        /// Combine: run the block that either of the two selected items holds for the other.
+        /// </summary>
+        private void combineButton_Click(object sender, EventArgs e)
+        {
+            List<Item> items = SelectedItems();
+            if (items.Count != 2)
+            {
+                ShowMessage("Select two items to combine, in the room or in the inventory.");
+                return;
+            }
+            Block block = null;
+            if (!items[0].Combine.TryGetValue(items[1].Id, out block))
+            {
+                items[1].Combine.TryGetValue(items[0].Id, out block);
+            }
+            if (block == null)
+            {
+                ShowGame();
+                outputTextBox.Text = "Nothing happens.";
+                return;
+            }
+            Act(block);
         }
 
         /// <summary>

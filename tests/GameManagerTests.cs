@@ -60,5 +60,60 @@ namespace Quest.Tests
             Assert.Equal("Error on line 3: Use ' for paragraph separators.", Assert.Throws<ParseException>(delegate { Parse("game\n\"Hello\n\"\n"); }).Message);
             Assert.Equal("Error on line 3: Command outside of block.", Assert.Throws<ParseException>(delegate { Parse("game\n\"Hello\nroom hall\n"); }).Message);
         }
+    
+        [Fact]
+        public void ConditionsSeeTheStateFromBeforeTheBlock()
+        {
+            Game game = Parse("game\ninit\nmove key inventory\nitem key\nuse\nif owns key\nand not door 1\n\"open\nset door 1\nif door 1\n\"close\nset door 0\nif not owns key\n\"none\n");
+            Item key = game.ItemMap["key"];
+
+            key.Use.Execute();
+            Assert.Equal(new string[] { "open " }, game.Output.ToArray());
+            Assert.Equal(1, game.VariableMap["door"]);
+
+            game.Output.Clear();
+            key.Use.Execute();
+            Assert.Equal(new string[] { "close " }, game.Output.ToArray());
+            Assert.Equal(0, game.VariableMap["door"]);
+
+            game.Output.Clear();
+            new Move("key", "hidden", game).Run();
+            key.Use.Execute();
+            Assert.Equal(new string[] { "none " }, game.Output.ToArray());
+        }
+
+        [Fact]
+        public void MoveKeepsRoomListsAndInventoryInStep()
+        {
+            Game game = Parse("game\ninit\nmove key hall\nmove door hall\nroom hall\nroom study\nitem key\ntake\nmove key inventory\nuse\nmove key study\nmove door study\npassage door\n");
+            Room hall = game.RoomMap["hall"];
+            Room study = game.RoomMap["study"];
+            Assert.Equal(new string[] { "key" }, hall.Items.ToArray());
+            Assert.Equal(new string[] { "door" }, hall.Passages.ToArray());
+
+            game.ItemMap["key"].Take.Execute();
+            Assert.Empty(hall.Items);
+            Assert.Equal(new string[] { "key" }, game.Inventory.ToArray());
+
+            game.ItemMap["key"].Use.Execute();
+            Assert.Empty(game.Inventory);
+            Assert.Equal(new string[] { "key" }, study.Items.ToArray());
+            Assert.Equal("study", game.ItemMap["key"].Location);
+            Assert.Empty(hall.Passages);
+            Assert.Equal(new string[] { "door" }, study.Passages.ToArray());
+            Assert.Equal("study", game.PassageMap["door"].Location);
+        }
+
+        [Fact]
+        public void PointsAddToTheScoreAndHaltEndsTheGame()
+        {
+            Game game = Parse("game\ninit\npoints 5\nabout\npoints -2\nhalt\n");
+            Assert.Equal(5, game.Score);
+            Assert.False(game.GameOver);
+
+            game.About.Execute();
+            Assert.Equal(3, game.Score);
+            Assert.True(game.GameOver);
+        }
     }
 }

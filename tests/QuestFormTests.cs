@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Xunit;
 
 namespace Quest.Tests
@@ -12,8 +13,10 @@ namespace Quest.Tests
         {
             using (TestForm form = new TestForm())
             {
+                Assert.False(form.Get<Control>("playPanel").Enabled);
                 form.OpenGame(TestForm.Example);
 
+                Assert.True(form.Get<Control>("playPanel").Enabled);
                 Assert.Equal("The Locked Study", form.Text);
                 Assert.Equal("Hall", form.TextOf("roomLabel"));
                 Assert.Equal("Brass key,Butler,Oil can", form.Names("itemsListBox"));
@@ -48,6 +51,169 @@ namespace Quest.Tests
                 Assert.Equal("Error on line 2: look must be in item or in room block.", form.Messages[2]);
                 Assert.Equal("The Locked Study", form.Text);
                 Assert.Equal("Hall", form.TextOf("roomLabel"));
+            }
+        }
+    
+        [Fact]
+        public void LookRunsTheRoomLookAgain()
+        {
+            using (TestForm form = new TestForm())
+            {
+                form.OpenGame(TestForm.Example);
+                form.Press("lookButton");
+
+                Assert.StartsWith("A dusty hall.", form.TextOf("outputTextBox"));
+            }
+        }
+
+        [Fact]
+        public void GoRunsThePassageAndEntersTheNewRoom()
+        {
+            using (TestForm form = new TestForm())
+            {
+                form.OpenGame(TestForm.Example);
+                form.Select("passagesListBox", "North door");
+                form.Press("goButton");
+
+                Assert.Equal("The door is locked. ", form.TextOf("outputTextBox"));
+                Assert.Equal("Hall", form.TextOf("roomLabel"));
+
+                form.Select("itemsListBox", "Brass key");
+                form.Press("takeButton");
+                form.Select("passagesListBox", "North door");
+                form.Press("goButton");
+
+                Assert.Equal("Study", form.TextOf("roomLabel"));
+                Assert.StartsWith("You unlock the door and step through.", form.TextOf("outputTextBox"));
+                Assert.EndsWith("A dark study lined with books. ", form.TextOf("outputTextBox"));
+                Assert.Equal("Letter", form.Names("itemsListBox"));
+                Assert.Equal("South door", form.Names("passagesListBox"));
+            }
+        }
+
+        [Fact]
+        public void LookAtRunsTheLookOfAnItemInTheRoomOrInventory()
+        {
+            using (TestForm form = new TestForm())
+            {
+                form.OpenGame(TestForm.Example);
+                form.Select("itemsListBox", "Butler");
+                form.Press("lookAtButton");
+
+                Assert.Equal("An old butler, half asleep. ", form.TextOf("outputTextBox"));
+
+                form.Select("inventoryListBox", "Lamp");
+                form.Press("lookAtButton");
+
+                Assert.Equal("An old oil lamp. ", form.TextOf("outputTextBox"));
+            }
+        }
+
+        [Fact]
+        public void TakeMovesTheItemAndScores()
+        {
+            using (TestForm form = new TestForm())
+            {
+                form.OpenGame(TestForm.Example);
+                form.Select("itemsListBox", "Brass key");
+                form.Press("takeButton");
+
+                Assert.Equal("You pick up the key. ", form.TextOf("outputTextBox"));
+                Assert.Equal("Butler,Oil can", form.Names("itemsListBox"));
+                Assert.Equal("Brass key,Lamp", form.Names("inventoryListBox"));
+                Assert.Equal("Score: 5", form.TextOf("scoreLabel"));
+            }
+        }
+
+        [Fact]
+        public void UseRunsTheUseOfTheItem()
+        {
+            using (TestForm form = new TestForm())
+            {
+                form.OpenGame(TestForm.Example);
+                form.Select("inventoryListBox", "Lamp");
+                form.Press("useButton");
+
+                Assert.Equal("The lamp is empty. ", form.TextOf("outputTextBox"));
+            }
+        }
+
+        [Fact]
+        public void TalkToRunsTheTalkOfTheItem()
+        {
+            using (TestForm form = new TestForm())
+            {
+                form.OpenGame(TestForm.Example);
+                form.Select("itemsListBox", "Butler");
+                form.Press("talkButton");
+                form.Select("itemsListBox", "Butler");
+                form.Press("talkButton");
+
+                Assert.Equal("The butler yawns: the key opens the north door. ", form.TextOf("outputTextBox"));
+                Assert.Equal("Score: 5", form.TextOf("scoreLabel"));
+            }
+        }
+
+        [Fact]
+        public void CombineRunsTheBlockThatEitherItemHolds()
+        {
+            using (TestForm form = new TestForm())
+            {
+                form.OpenGame(TestForm.Example);
+                form.Select("itemsListBox", "Butler");
+                form.Select("inventoryListBox", "Lamp");
+                form.Press("combineButton");
+
+                Assert.Equal("Nothing happens.", form.TextOf("outputTextBox"));
+
+                form.Select("itemsListBox", "Oil can");
+                form.Press("takeButton");
+                form.Select("inventoryListBox", "Lamp");
+                form.Select("inventoryListBox", "Oil can");
+                form.Press("combineButton");
+
+                Assert.Equal("You fill the lamp with oil and light it. ", form.TextOf("outputTextBox"));
+                Assert.Equal("Lamp", form.Names("inventoryListBox"));
+                Assert.Equal("Score: 10", form.TextOf("scoreLabel"));
+            }
+        }
+
+        [Fact]
+        public void ActionWithoutSelectionTellsWhatToSelectAndChangesNothing()
+        {
+            using (TestForm form = new TestForm())
+            {
+                form.OpenGame(TestForm.Example);
+                string output = form.TextOf("outputTextBox");
+                form.Press("takeButton");
+                form.Press("goButton");
+                form.Select("itemsListBox", "Oil can");
+                form.Press("combineButton");
+
+                Assert.Equal(new string[] { "Select one item, in the room or in the inventory.", "Select a passage.", "Select two items to combine, in the room or in the inventory." }, form.Messages.ToArray());
+                Assert.Equal(output, form.TextOf("outputTextBox"));
+                Assert.Equal("Brass key,Butler,Oil can", form.Names("itemsListBox"));
+            }
+        }
+
+        [Fact]
+        public void HaltEndsTheGameWithTheFinalScore()
+        {
+            using (TestForm form = new TestForm())
+            {
+                form.OpenGame(TestForm.Example);
+                form.Select("itemsListBox", "Brass key");
+                form.Press("takeButton");
+                form.Select("itemsListBox", "Oil can");
+                form.Select("inventoryListBox", "Lamp");
+                form.Press("combineButton");
+                form.Select("passagesListBox", "North door");
+                form.Press("goButton");
+                form.Select("itemsListBox", "Letter");
+                form.Press("takeButton");
+
+                Assert.Equal("The game is over. Final score: 30", form.Messages[0]);
+                Assert.False(form.Get<Control>("playPanel").Enabled);
             }
         }
     }

@@ -70,6 +70,14 @@ namespace Quest.Tests
         }
 
         /// <summary>
+        /// Press a button by name.
+        /// </summary>
+        public void Press(string buttonName)
+        {
+            Get<Button>(buttonName).PerformClick();
+        }
+
+        /// <summary>
         /// Select the entry with the shown name in a list box.
         /// </summary>
         public void Select(string listBoxName, string name)
