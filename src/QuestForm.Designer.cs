@@ -12,8 +12,14 @@ namespace Quest
             this.menuStrip = new System.Windows.Forms.MenuStrip();
             this.fileMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.openMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.saveMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.loadMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
+            this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
+            this.loadFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.roomLabel = new System.Windows.Forms.Label();
             this.scoreLabel = new System.Windows.Forms.Label();
             this.outputTextBox = new System.Windows.Forms.TextBox();
@@ -38,7 +44,8 @@ namespace Quest
             // menuStrip
             // 
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.fileMenu});
+            this.fileMenu,
+            this.helpMenu});
             this.menuStrip.Location = new System.Drawing.Point(0, 0);
             this.menuStrip.Name = "menuStrip";
             this.menuStrip.Size = new System.Drawing.Size(640, 24);
@@ -48,6 +55,8 @@ namespace Quest
             // 
             this.fileMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.openMenuItem,
+            this.saveMenuItem,
+            this.loadMenuItem,
             this.exitMenuItem});
             this.fileMenu.Name = "fileMenu";
             this.fileMenu.Text = "&File";
@@ -58,16 +67,54 @@ namespace Quest
             this.openMenuItem.Text = "&Open game...";
             this.openMenuItem.Click += new System.EventHandler(this.openMenuItem_Click);
             // 
+            // saveMenuItem
+            // 
+            this.saveMenuItem.Enabled = false;
+            this.saveMenuItem.Name = "saveMenuItem";
+            this.saveMenuItem.Text = "&Save game...";
+            this.saveMenuItem.Click += new System.EventHandler(this.saveMenuItem_Click);
+            // 
+            // loadMenuItem
+            // 
+            this.loadMenuItem.Enabled = false;
+            this.loadMenuItem.Name = "loadMenuItem";
+            this.loadMenuItem.Text = "&Load game...";
+            this.loadMenuItem.Click += new System.EventHandler(this.loadMenuItem_Click);
+            // 
             // exitMenuItem
             // 
             this.exitMenuItem.Name = "exitMenuItem";
             this.exitMenuItem.Text = "E&xit";
             this.exitMenuItem.Click += new System.EventHandler(this.exitMenuItem_Click);
             // 
+            // helpMenu
+            // 
+            this.helpMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.aboutMenuItem});
+            this.helpMenu.Name = "helpMenu";
+            this.helpMenu.Text = "&Help";
+            // 
+            // aboutMenuItem
+            // 
+            this.aboutMenuItem.Enabled = false;
+            this.aboutMenuItem.Name = "aboutMenuItem";
+            this.aboutMenuItem.Text = "&About";
+            this.aboutMenuItem.Click += new System.EventHandler(this.aboutMenuItem_Click);
+            // 
             // openFileDialog
             // 
             this.openFileDialog.Filter = "Game files (*.txt)|*.txt|All files (*.*)|*.*";
             this.openFileDialog.Title = "Open game";
+            // 
+            // saveFileDialog
+            // 
+            this.saveFileDialog.Filter = "Saved games (*.sav)|*.sav|All files (*.*)|*.*";
+            this.saveFileDialog.Title = "Save game";
+            // 
+            // loadFileDialog
+            // 
+            this.loadFileDialog.Filter = "Saved games (*.sav)|*.sav|All files (*.*)|*.*";
+            this.loadFileDialog.Title = "Load game";
             // 
             // roomLabel
             // 
@@ -247,8 +294,14 @@ namespace Quest
         private System.Windows.Forms.MenuStrip menuStrip;
         private System.Windows.Forms.ToolStripMenuItem fileMenu;
         private System.Windows.Forms.ToolStripMenuItem openMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem saveMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem loadMenuItem;
         private System.Windows.Forms.ToolStripMenuItem exitMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem helpMenu;
+        private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
         private System.Windows.Forms.OpenFileDialog openFileDialog;
+        private System.Windows.Forms.SaveFileDialog saveFileDialog;
+        private System.Windows.Forms.OpenFileDialog loadFileDialog;
         private System.Windows.Forms.Label roomLabel;
         private System.Windows.Forms.Label scoreLabel;
         private System.Windows.Forms.TextBox outputTextBox;

@@ -31,7 +31,42 @@ namespace Quest
                 return;
             }
             game = newGame;
+            gameFileName = fileName;
             EnterRoom();
+            ShowGame();
+        }
+
+        /// <summary>
+        /// Save the state of the open game to a file; the player is told when it fails.
+        /// </summary>
+        /// <param name="fileName">Name of the file to save to.</param>
+        public void SaveGame(string fileName)
+        {
+            if (!gameManager.Save(fileName, game))
+            {
+                ShowMessage("The game was not saved.");
+            }
+        }
+
+        /// <summary>
+        /// Load a saved state into a fresh parse of the open game's source file; the player is told when it fails,
+        /// and the current game stays as it was.
+        /// </summary>
+        /// <param name="fileName">Name of the saved game file.</param>
+        public void LoadGame(string fileName)
+        {
+            Game loadedGame = ParseGame(gameFileName);
+            if (loadedGame == null)
+            {
+                return;
+            }
+            if (!gameManager.Load(fileName, loadedGame))
+            {
+                ShowMessage("The saved game could not be loaded.");
+                return;
+            }
+            game = loadedGame;
+            game.Output.Clear();
             ShowGame();
         }
 
@@ -157,13 +192,25 @@ namespace Quest
             Room room = CurrentRoom();
             List<string> none = new List<string>();
             this.Text = game.Title;
-            outputTextBox.Text = String.Join(Environment.NewLine + Environment.NewLine, game.Output.ToArray());
+            outputTextBox.Text = OutputText();
             roomLabel.Text = room == null ? "" : room.Name;
             ShowList(itemsListBox, room == null ? none : room.Items, game.ItemMap);
             ShowList(passagesListBox, room == null ? none : room.Passages, game.PassageMap);
             ShowList(inventoryListBox, game.Inventory, game.ItemMap);
             scoreLabel.Text = "Score: " + game.Score;
             playPanel.Enabled = !game.GameOver;
+            saveMenuItem.Enabled = true;
+            loadMenuItem.Enabled = true;
+            aboutMenuItem.Enabled = true;
+        }
+
+        /// <summary>
+        /// Text that the game's blocks printed since the output was last cleared, a paragraph each.
+        /// </summary>
+        /// <returns>The output text.</returns>
+        private string OutputText()
+        {
+            return String.Join(Environment.NewLine + Environment.NewLine, game.Output.ToArray());
         }
 
         /// <summary>
@@ -298,6 +345,38 @@ namespace Quest
         }
 
         /// <summary>
+        /// File > Save game: pick a file and save the game to it.
+        /// </summary>
+        private void saveMenuItem_Click(object sender, EventArgs e)
+        {
+            if (saveFileDialog.ShowDialog(this) == DialogResult.OK)
+            {
+                SaveGame(saveFileDialog.FileName);
+            }
+        }
+
+        /// <summary>
+        /// File > Load game: pick a saved game file and load it.
+        /// </summary>
+        private void loadMenuItem_Click(object sender, EventArgs e)
+        {
+            if (loadFileDialog.ShowDialog(this) == DialogResult.OK)
+            {
+                LoadGame(loadFileDialog.FileName);
+            }
+        }
+
+        /// <summary>
+        /// Help > About: run the game's about block and show its text.
+        /// </summary>
+        private void aboutMenuItem_Click(object sender, EventArgs e)
+        {
+            game.Output.Clear();
+            game.About.Execute();
+            ShowMessage(OutputText());
+        }
+
+        /// <summary>
         /// File > Exit: close the window.
         /// </summary>
         private void exitMenuItem_Click(object sender, EventArgs e)
@@ -307,5 +386,6 @@ namespace Quest
 
         private GameManager gameManager;
         private Game game;
+        private string gameFileName;
     }
 }

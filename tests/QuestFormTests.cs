@@ -1,3 +1,4 @@
+using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -201,19 +202,86 @@ namespace Quest.Tests
         {
             using (TestForm form = new TestForm())
             {
-                form.OpenGame(TestForm.Example);
-                form.Select("itemsListBox", "Brass key");
-                form.Press("takeButton");
-                form.Select("itemsListBox", "Oil can");
-                form.Select("inventoryListBox", "Lamp");
-                form.Press("combineButton");
-                form.Select("passagesListBox", "North door");
-                form.Press("goButton");
+                form.PlayToStudy();
                 form.Select("itemsListBox", "Letter");
                 form.Press("takeButton");
 
                 Assert.Equal("The game is over. Final score: 30", form.Messages[0]);
                 Assert.False(form.Get<Control>("playPanel").Enabled);
+            }
+        }
+    
+        [Fact]
+        public void LoadRestoresTheSavedGame()
+        {
+            using (TestForm form = new TestForm())
+            {
+                string saved = Path.GetTempFileName();
+                form.PlayToStudy();
+                form.SaveGame(saved);
+                form.Select("passagesListBox", "South door");
+                form.Press("goButton");
+
+                form.LoadGame(saved);
+
+                Assert.Empty(form.Messages);
+                Assert.Equal("The Locked Study", form.Text);
+                Assert.Equal("Study", form.TextOf("roomLabel"));
+                Assert.Equal("Letter", form.Names("itemsListBox"));
+                Assert.Equal("South door", form.Names("passagesListBox"));
+                Assert.Equal("Brass key,Lamp", form.Names("inventoryListBox"));
+                Assert.Equal("Score: 15", form.TextOf("scoreLabel"));
+                form.Press("lookButton");
+                Assert.EndsWith("Your lamp lights up a letter on the desk. ", form.TextOf("outputTextBox"));
+                form.Select("passagesListBox", "South door");
+                form.Press("goButton");
+                Assert.Equal("Butler", form.Names("itemsListBox"));
+                Assert.Equal("North door", form.Names("passagesListBox"));
+
+                form.SaveGame(Path.Combine(saved, "game.sav"));
+                Assert.Equal(new string[] { "The game was not saved." }, form.Messages.ToArray());
+            }
+        }
+
+        [Fact]
+        public void DamagedOrShortSaveIsRefusedAndTheGameStays()
+        {
+            using (TestForm form = new TestForm())
+            {
+                string saved = Path.GetTempFileName();
+                form.OpenGame(TestForm.Example);
+                form.Select("itemsListBox", "Brass key");
+                form.Press("takeButton");
+                form.SaveGame(saved);
+                string[] lines = File.ReadAllLines(saved);
+
+                File.WriteAllText(saved, "not a saved game\n");
+                form.LoadGame(saved);
+                File.WriteAllLines(saved, new string[] { lines[0], lines[1] });
+                form.LoadGame(saved);
+
+                Assert.Equal(new string[] { "The saved game could not be loaded.", "The saved game could not be loaded." }, form.Messages.ToArray());
+                Assert.Equal("Hall", form.TextOf("roomLabel"));
+                Assert.Equal("Brass key,Lamp", form.Names("inventoryListBox"));
+                Assert.Equal("Score: 5", form.TextOf("scoreLabel"));
+                Assert.Equal("You pick up the key. ", form.TextOf("outputTextBox"));
+            }
+        }
+
+        [Fact]
+        public void AboutShowsTheAboutTextOnceAGameIsOpen()
+        {
+            using (TestForm form = new TestForm())
+            {
+                Assert.False(form.MenuItem("aboutMenuItem").Enabled);
+                Assert.False(form.MenuItem("saveMenuItem").Enabled);
+                Assert.False(form.MenuItem("loadMenuItem").Enabled);
+                form.OpenGame(TestForm.Example);
+                form.MenuItem("aboutMenuItem").PerformClick();
+
+                Assert.Equal(new string[] { "The Locked Study: a short example game for Quest. Find the letter that waits in the study. " }, form.Messages.ToArray());
+                Assert.True(form.MenuItem("saveMenuItem").Enabled);
+                Assert.True(form.MenuItem("loadMenuItem").Enabled);
             }
         }
     }

@@ -48,6 +48,21 @@ namespace Quest.Tests
         }
 
         /// <summary>
+        /// Menu item of the window by name.
+        /// </summary>
+        public ToolStripItem MenuItem(string name)
+        {
+            foreach (ToolStripMenuItem menu in MainMenuStrip.Items)
+            {
+                if (menu.DropDownItems.ContainsKey(name))
+                {
+                    return menu.DropDownItems[name];
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
         /// Text of a control by name.
         /// </summary>
         public string TextOf(string name)
@@ -90,6 +105,21 @@ namespace Quest.Tests
                     listBox.SetSelected(i, true);
                 }
             }
+        }
+
+        /// <summary>
+        /// Open the example game, take the key, light the lamp and go north into the study.
+        /// </summary>
+        public void PlayToStudy()
+        {
+            OpenGame(Example);
+            Select("itemsListBox", "Brass key");
+            Press("takeButton");
+            Select("itemsListBox", "Oil can");
+            Select("inventoryListBox", "Lamp");
+            Press("combineButton");
+            Select("passagesListBox", "North door");
+            Press("goButton");
         }
 
         /// <summary>
