@@ -191,7 +191,7 @@ namespace Quest
         {
             Room room = CurrentRoom();
             List<string> none = new List<string>();
-            this.Text = game.Title;
+            Text = game.Title;
             outputTextBox.Text = OutputText();
             roomLabel.Text = room == null ? "" : room.Name;
             ShowList(itemsListBox, room == null ? none : room.Items, game.ItemMap);
