@@ -626,7 +626,7 @@ namespace Quest
             // it.
             currentIf = new If();
             keywordBlock.Commands.Add(currentIf);
-            OnIf2(tokens, lineNumber);
+            AddCondition(tokens, lineNumber);
         }
 
 		/// <summary>
@@ -634,7 +634,7 @@ namespace Quest
 		/// </summary>
 		/// <param name="tokens">Tokens from keyword.</param>
 		/// <param name="lineNumber">Line number in file of command.</param>
-        private void OnIf2(string[] tokens, int lineNumber)
+        private void AddCondition(string[] tokens, int lineNumber)
         {
             
             if (keywordBlock == null)
@@ -697,7 +697,7 @@ namespace Quest
             {
                 throw new ParseException(lineNumber, "and must follow if.");
             }
-            OnIf2(tokens, lineNumber);
+            AddCondition(tokens, lineNumber);
         }
 
 		/// <summary>
