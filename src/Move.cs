@@ -96,13 +96,13 @@ namespace Quest
                 return;
             }
 
-            Room room2 = null;
-            roomMap.TryGetValue(destination, out room2);
-            if (room2 != null)
+            Room destinationRoom = null;
+            roomMap.TryGetValue(destination, out destinationRoom);
+            if (destinationRoom != null)
             {
                 // Add does not check for duplicates, so moving an item to the room it is already
                 // in removes and re-adds it once.
-                room2.Items.Add(item);
+                destinationRoom.Items.Add(item);
             }
         }
 
