@@ -5,7 +5,7 @@ using Xunit;
 namespace Quest.Tests
 {
     /// <summary>
-    /// Jobs of the main window, played on the example game.
+    /// What the main window does, played on the example game.
     /// </summary>
     public class QuestFormTests
     {
